@@ -329,7 +329,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             ContainerListViewItem itm = clv.FirstVisibleItem;
             while (itm != null)
             {
-                if (itm.CheckBoxState != CheckState.Unchecked)
+                if (itm.CheckBoxState != CheckState.Unchecked && itm.Items.Count == 0)
                 {
                     CLListaPrzewozowaPozycjaRynek t = itm.Tag as CLListaPrzewozowaPozycjaRynek;
                     if (!listaWydanieId.Contains(t.WydanieId))
