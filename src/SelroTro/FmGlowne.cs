@@ -304,7 +304,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 
         private void FmGlowne_Activated(object sender, EventArgs e)
         {
-            if (!CLOgolne.ListyPrzewozowe)
+            if (!CLOgolne.ListyPrzewozowe && tabControl1.Enabled)
             {
                 Teksty.Uwaga("Moduł 'Listy przewozowe' nie jest włączony. Proszę włączyć moduł w 'Ustawieniach' aplikacji!");
                 tabControl1.Enabled = false;

@@ -119,15 +119,11 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
         {
             CLOgolne.ListyPrzewozowe = false;
             FmGlowne fm = new FmGlowne(null);
+            fm.Show();
             List<string> k = Okna.Zrob(() =>
             {
-                fm.Show();
-                fm.Activate();
-                for (int i = 0; i < 20; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(50);
-                }
+                Okna.Zdarzenie(fm, "OnActivated", EventArgs.Empty);
+                Okna.Zdarzenie(fm, "OnActivated", EventArgs.Empty);
             });
             Assert.Equal(new[] { "Moduł 'Listy przewozowe' nie jest włączony. Proszę włączyć moduł w 'Ustawieniach' aplikacji!" }, k);
             Assert.False(Okna.Pole<TabControl>(fm, "tabControl1").Enabled);
