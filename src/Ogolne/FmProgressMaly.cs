@@ -30,7 +30,7 @@ namespace SelroTro.Ogolne
 
         public void Zamknij()
         {
-            Close();
+            Dispose();
         }
     }
 }

@@ -113,7 +113,6 @@ namespace SelroTro.ListyPrzewozoweRynek
             {
                 butZamknij.Text = Teksty.ZwrocTekst(726);
                 tsbKorekta.Visible = true;
-                cms.Visible = true;
                 lbDoZaplaty.Visible = false;
                 edDoZaplaty.Visible = false;
                 btZamknij.Text = ProfiResource.Anuluj;
