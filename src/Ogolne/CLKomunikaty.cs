@@ -1,4 +1,6 @@
-using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using SelroTro.Zwrotnica;
 
@@ -9,9 +11,19 @@ namespace SelroTro.Ogolne
     /// </summary>
     public class CLKomunikaty
     {
+        private static Dictionary<int, string> teksty;
+
+        /// <summary>
+        /// Tekst numer nr; tabela komunikaty wczytywana raz na program
+        /// </summary>
         public string ZwrocTekst(int nr)
         {
-            return Convert.ToString(ZWBaza.ZwrocWartosc("SELECT tekst FROM komunikaty WHERE nr = @p0", nr));
+            if (teksty == null)
+            {
+                teksty = ZWBaza.ZwrocTabele("SELECT nr, tekst FROM komunikaty").Rows.Cast<DataRow>().ToDictionary(r => (int)r["nr"], r => (string)r["tekst"]);
+            }
+            string tekst;
+            return teksty.TryGetValue(nr, out tekst) ? tekst : "";
         }
 
         public void Uwaga(int nr)

@@ -51,7 +51,7 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
 
         private static List<string> Klik(object okno, string przycisk, Action<Form> obsluz = null)
         {
-            object p = okno.GetType().GetField(przycisk, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(okno);
+            object p = Okna.Pole<object>(okno, przycisk);
             return Okna.Zrob(() =>
             {
                 if (p is Button)
