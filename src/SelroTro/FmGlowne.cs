@@ -199,6 +199,11 @@ namespace SelroTro.ListyPrzewozoweRynek
             foreach (DataRow potsumtbl2 in dt2.Rows)
             {
                 CLDostawa listprzewpospumtb2 = new CLDostawa(potsumtbl2);
+                if (Dict2.ContainsKey(listprzewpospumtb2.Nazwa + " " + listprzewpospumtb2.Godzina))
+                {
+                    Teksty.Informacja("Nazwa i godzina dostawy muszą być unikatowe -> słownik trasy dostawy!");
+                    return;
+                }
                 Dict2.Add(listprzewpospumtb2.Nazwa + " " + listprzewpospumtb2.Godzina, listprzewpospumtb2);
             }
             cbDostawa.DataSource = new BindingSource(Dict2, null);

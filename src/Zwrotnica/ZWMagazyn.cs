@@ -189,6 +189,8 @@ namespace SelroTro.Zwrotnica
 
         private int wstawDokument(NpgsqlConnection con, NpgsqlTransaction tr, string prefiks, string rodzaj, int trasa, int uzytkownik, int filia, string uwagi, object korygDoklpId)
         {
+            // numer = MAX + 1: stanowiska wystawiają po kolei, do końca transakcji
+            ZWBaza.Polecenie(con, tr, "LOCK TABLE dok_lp IN SHARE ROW EXCLUSIVE MODE").ExecuteNonQuery();
             return Convert.ToInt32(ZWBaza.Polecenie(con, tr,
                 "INSERT INTO dok_lp (numer, rodzaj, trasa_id, uzyt_id, filia_id, uwagi, koryg_doklp_id) VALUES (" +
                 "@p0 || '/' || (SELECT COALESCE(MAX(split_part(numer, '/', 2)::int), 0) + 1 FROM dok_lp " +

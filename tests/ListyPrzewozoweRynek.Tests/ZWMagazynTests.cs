@@ -1,6 +1,9 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Npgsql;
 using SelroTro.ObiektyDanych;
 using SelroTro.Zwrotnica;
 using Xunit;
@@ -80,6 +83,28 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
             Assert.Equal(DateTime.MinValue, poz[2].DataWystawienia);
             Assert.Equal("FA/102", poz[2].NumerDokSp);
             Assert.All(poz, p => Assert.Equal(-1, p.KorygId));
+        }
+
+        [Fact]
+        public async Task DwaStanowiskaNaraz_KolejneNumery()
+        {
+            Task<bool> pierwsze, drugie;
+            using (NpgsqlConnection con = ZWBaza.Polaczenie())
+            using (NpgsqlTransaction tr = con.BeginTransaction())
+            {
+                // pierwsze stanowisko czeka w środku wystawiania na skan LZ 1, zajęty przez test
+                ZWBaza.Polecenie(con, tr, "SELECT 1 FROM lz_pozycje WHERE lz_id = 1 FOR UPDATE").ExecuteNonQuery();
+                pierwsze = Task.Run(() => zw.UtworzListePrzewozowaRynek(1, 1, new[] { 1 }, new int[0], new decimal[0], "K1", 1, new[] { 800m }, new[] { 1 }, ""));
+                for (int i = 0; i < 200 && Licz("SELECT count(*) FROM pg_stat_activity WHERE wait_event_type = 'Lock'") == 0; i++)
+                {
+                    Thread.Sleep(50);
+                }
+                drugie = Task.Run(() => zw.UtworzListePrzewozowaRynek(1, 1, new[] { 4 }, new int[0], new decimal[0], "K2", 1, new[] { 960m }, new[] { 3 }, ""));
+                await Task.WhenAny(drugie, Task.Delay(1000));
+                tr.Commit();
+            }
+            Assert.True(await pierwsze && await drugie);
+            Assert.Equal("LP/1/" + DateTime.Today.Year + " LP/2/" + DateTime.Today.Year, ZWBaza.ZwrocWartosc("SELECT string_agg(numer, ' ' ORDER BY numer) FROM dok_lp"));
         }
 
         [Fact]

@@ -65,6 +65,17 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
             }, obsluz);
         }
 
+        /// <summary>
+        /// Zapisz w FmKorekta jak kliknięcie użytkownika: najpierw walidacja, klik tylko gdy nie odrzucona.
+        /// </summary>
+        private static void Zapisz(Form f)
+        {
+            if (f.ValidateChildren())
+            {
+                Okna.Pole<Button>(f, "butZapisz").PerformClick();
+            }
+        }
+
         private static List<ContainerListViewItem> Widoczne(object okno, string lista = "clv")
         {
             List<ContainerListViewItem> l = new List<ContainerListViewItem>();
@@ -112,6 +123,10 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
             fm = new FmGlowne(null);
             fm.Show();
             Assert.False(Okna.Pole<CheckBox>(fm, "cbNz").Enabled);
+
+            ZWBaza.ZwrocWartosc("INSERT INTO dostawy (dostawa_id, nazwa, godzina) VALUES (3, 'Poranna', '08:00')");
+            fm = new FmGlowne(null);
+            Assert.Equal(new[] { "Nazwa i godzina dostawy muszą być unikatowe -> słownik trasy dostawy!" }, Okna.Zrob(fm.Show));
         }
 
         [Fact]
@@ -188,7 +203,9 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
             {
                 ContainerListView clvK = Okna.Pole<ContainerListView>(f, "clv");
                 clvK.SetItemSelected(clvK.Items.Cast<ContainerListViewItem>().ElementAt(kontrahent - 1), true, true, true);
-                Okna.Zdarzenie(clvK, "OnDoubleClick", EventArgs.Empty);
+                Okna.Zdarzenie(clvK, "OnDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 20, 5, 0));
+                Assert.Equal(DialogResult.None, f.DialogResult);
+                Okna.Zdarzenie(clvK, "OnDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 20, 30, 0));
                 return;
             }
             if (kontrahent > 0)
@@ -347,8 +364,7 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
             Klik(fm, "tsbKorekta", f =>
             {
                 Okna.Pole<TextBox>(f, "edCena").Text = "650";
-                Okna.Zdarzenie(Okna.Pole<TextBox>(f, "edCena"), "OnValidated", EventArgs.Empty);
-                Okna.Pole<Button>(f, "butZapisz").PerformClick();
+                Zapisz(f);
             });
             Zaznacz(w[5], fm);
             Klik(fm, "tsbKorekta");
@@ -390,7 +406,8 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
             Assert.True(Okna.Pole<RadioButton>(fk, "rbCena").Checked);
             Assert.Equal(960m, fk.DoZaplatyPrzed);
             Okna.Pole<TextBox>(fk, "edCena").Text = "12x";
-            Assert.Equal(new[] { teksty.ZwrocTekst(553) }, Okna.Zrob(() => Okna.Zdarzenie(Okna.Pole<TextBox>(fk, "edCena"), "OnValidated", EventArgs.Empty)));
+            Assert.Equal(new[] { teksty.ZwrocTekst(553) }, Okna.Zrob(() => Zapisz(fk)));
+            Assert.True(fk.Visible);
 
             foreach (var poz in new[] { p[1], p[2] })
             {

@@ -73,7 +73,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             this.Close();
 		}
 
-        private void edCena_Validated(object sender, EventArgs e)
+        private void edCena_Validating(object sender, CancelEventArgs e)
         {
             try
             {
@@ -82,6 +82,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             catch (Exception)
             {
                 Teksty.Blad(553);
+                e.Cancel = true;
                 this.ActiveControl = edCena;
                 return;
             }
@@ -222,7 +223,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             this.edCena.TabIndex = 1;
             this.edCena.Text = "0";
             this.edCena.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.edCena.Validated += new System.EventHandler(this.edCena_Validated);
+            this.edCena.Validating += new System.ComponentModel.CancelEventHandler(this.edCena_Validating);
             // 
             // butZapisz
             // 
@@ -237,6 +238,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             // 
             // butAnuluj
             // 
+            this.butAnuluj.CausesValidation = false;
             this.butAnuluj.Location = new System.Drawing.Point(336, 169);
             this.butAnuluj.Name = "butAnuluj";
             this.butAnuluj.Size = new System.Drawing.Size(86, 23);
@@ -414,6 +416,7 @@ namespace SelroTro.ListyPrzewozoweRynek
         {
             panZaplata.Enabled = false;
             edCena.Text = cenaStart.ToString("### ### ##0.00");
+            DoZaptatyPo = cenaStart;
         }
 
         #endregion
