@@ -66,7 +66,7 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
         }
 
         /// <summary>
-        /// Zapisz w FmKorekta jak kliknięcie użytkownika: najpierw walidacja, klik tylko gdy nie odrzucona.
+        /// Zapisz w FmKorekta jak PerformClick w .NET: najpierw walidacja, klik tylko gdy nie odrzucona (PerformClick w Mono nie waliduje).
         /// </summary>
         private static void Zapisz(Form f)
         {
