@@ -179,15 +179,15 @@ namespace SelroTro.ListyPrzewozoweRynek
             DataTable dt = zwTrasyDostawy.ZwrocTabeleTras();
             Dictionary<string, CLTrasa> Dict = new Dictionary<string, CLTrasa>();
             Dict.Add("", null);
-            foreach (DataRow potsumtbl in dt.Rows)
+            foreach (DataRow wierszTrasy in dt.Rows)
             {
-                CLTrasa listprzewpospumtb = new CLTrasa(potsumtbl);
-                if (Dict.ContainsKey(listprzewpospumtb.Symbol))
+                CLTrasa trasaZeSlownika = new CLTrasa(wierszTrasy);
+                if (Dict.ContainsKey(trasaZeSlownika.Symbol))
                 {
                     Teksty.Informacja("Symbol trasy musi być unikatowy -> słownik trasy dostawy!");
                     return;
                 }
-                Dict.Add(listprzewpospumtb.Symbol, listprzewpospumtb);
+                Dict.Add(trasaZeSlownika.Symbol, trasaZeSlownika);
             }
             cbTrasa.DataSource = new BindingSource(Dict, null);
             cbTrasa.DisplayMember = "Key";
@@ -196,15 +196,15 @@ namespace SelroTro.ListyPrzewozoweRynek
             DataTable dt2 = zwTrasyDostawy.ZwrocTabelaDostawa();
             Dictionary<string, CLDostawa> Dict2 = new Dictionary<string, CLDostawa>();
             Dict2.Add("", null);
-            foreach (DataRow potsumtbl2 in dt2.Rows)
+            foreach (DataRow wierszDostawy in dt2.Rows)
             {
-                CLDostawa listprzewpospumtb2 = new CLDostawa(potsumtbl2);
-                if (Dict2.ContainsKey(listprzewpospumtb2.Nazwa + " " + listprzewpospumtb2.Godzina))
+                CLDostawa dostawaZeSlownika = new CLDostawa(wierszDostawy);
+                if (Dict2.ContainsKey(dostawaZeSlownika.Nazwa + " " + dostawaZeSlownika.Godzina))
                 {
                     Teksty.Informacja("Nazwa i godzina dostawy muszą być unikatowe -> słownik trasy dostawy!");
                     return;
                 }
-                Dict2.Add(listprzewpospumtb2.Nazwa + " " + listprzewpospumtb2.Godzina, listprzewpospumtb2);
+                Dict2.Add(dostawaZeSlownika.Nazwa + " " + dostawaZeSlownika.Godzina, dostawaZeSlownika);
             }
             cbDostawa.DataSource = new BindingSource(Dict2, null);
             cbDostawa.DisplayMember = "Key";

@@ -337,23 +337,23 @@ namespace SelroTro.ListyPrzewozoweRynek
                 Close();
                 return;
             }
-            bool nieWiemCoTo;
+            bool korygowana;
             ZWMagazyn zWMagazyn = new ZWMagazyn();
-            decimal zaplatado = zWMagazyn.DajDoZaplatyKoreta(poz.PozLpId, out nieWiemCoTo);
-            if (zaplatado == 0 && nieWiemCoTo)
+            decimal zaplatado = zWMagazyn.DajDoZaplatyKoreta(poz.PozLpId, out korygowana);
+            if (zaplatado == 0 && korygowana)
             {
                 Teksty.Informacja(1634);
                 Close();
                 return;
             }
-            if (zaplatado > 0 && nieWiemCoTo)
+            if (zaplatado > 0 && korygowana)
             {
                 DoZaplatyPrzed = zaplatado;
                 rbCena.Checked = true;
                 edCena.Focus();
                 edDoZaplatyPrzed.Text = zaplatado.ToString("### ### ##0.00");
             }
-            else if(zaplatado>=0 && !nieWiemCoTo)
+            else if(zaplatado>=0 && !korygowana)
             {
                 if(poz.DoZaplaty==0)
                 {

@@ -141,12 +141,12 @@ namespace SelroTro.ListyPrzewozoweRynek
 			clv.BeginUpdate();
 			clv.Items.Clear();
 
-			foreach(DataRow rr in zwm.PobierzListyPrzewozowe(dataOd,dataDo,CLOgolne.AktualnieWybranaFilia).Rows)
+			foreach(DataRow wiersz in zwm.PobierzListyPrzewozowe(dataOd,dataDo,CLOgolne.AktualnieWybranaFilia).Rows)
 			{
-				CLListaPrzewozowaRynek rrr=new CLListaPrzewozowaRynek(rr);
+				CLListaPrzewozowaRynek dokument=new CLListaPrzewozowaRynek(wiersz);
 				ContainerListViewItem item=clv.Items.Add("");
 
-				item.Tag=rrr;
+				item.Tag=dokument;
 				zaladujItem(item);
 			}
 
@@ -168,12 +168,12 @@ namespace SelroTro.ListyPrzewozoweRynek
 			clv.BeginUpdate();
 			clv.Items.Clear();
 
-			foreach(DataRow rr in zwm.PobierzKorektyDlaDokumentu(doklpId).Rows)
+			foreach(DataRow wiersz in zwm.PobierzKorektyDlaDokumentu(doklpId).Rows)
 			{
-				CLListaPrzewozowaRynek rrr=new CLListaPrzewozowaRynek(rr);
+				CLListaPrzewozowaRynek dokument=new CLListaPrzewozowaRynek(wiersz);
 				ContainerListViewItem item=clv.Items.Add("");
 
-				item.Tag=rrr;
+				item.Tag=dokument;
 				zaladujItem(item);
 				this.Focus();
 			}
@@ -209,12 +209,12 @@ namespace SelroTro.ListyPrzewozoweRynek
 
 			CLListaPrzewozowaRynek zwp=(CLListaPrzewozowaRynek)(clv.SelectedItems[0].Tag);
 
-			string NazwaZebranie=SelroTro.Ogolne.CLOgolne.NazwaKomputera;
+			string nazwaKomputera=CLOgolne.NazwaKomputera;
 			ZWMagazyn zwm=new ZWMagazyn();
 
 			if(zwp.Rodzaj=='L')
 			{
-				if(zwm.WydrukujListePrzewozowaRynek(zwp.DokLpId,NazwaZebranie,zwp.UzytId,zwp.FiliaId,'5'))
+				if(zwm.WydrukujListePrzewozowaRynek(zwp.DokLpId,nazwaKomputera,zwp.UzytId,zwp.FiliaId,'5'))
 				{
 					Teksty.Informacja(1636);
 				}
@@ -226,7 +226,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 			}
 			else if(zwp.Rodzaj=='K')
 			{
-				if(zwm.WydrukujListePrzewozowaRynek(zwp.DokLpId,NazwaZebranie,zwp.UzytId,zwp.FiliaId,'6'))
+				if(zwm.WydrukujListePrzewozowaRynek(zwp.DokLpId,nazwaKomputera,zwp.UzytId,zwp.FiliaId,'6'))
 				{
 					Teksty.Informacja(1636);
 				}

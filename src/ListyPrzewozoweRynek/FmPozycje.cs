@@ -139,7 +139,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 
         private void wczytajDane(char rodzaj)
         {
-            decimal doZaplaty = 0, doZaplaty1 = 0;
+            decimal doZaplaty = 0, doZaplatyPrzed = 0;
 
             DataTable dt = new ZWMagazyn().PobierzPozycjeLP(LP.DokLpId, rodzaj);
             if (dt == null)
@@ -156,7 +156,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             clv.ResetFilter(true);
             clv.Items.Clear();
             ContainerListViewItem item = null;
-            List<int> skroty = new List<int>();
+            List<int> kontrahenci = new List<int>();
 
             if(LP.Rodzaj == 'L')
             {
@@ -173,9 +173,9 @@ namespace SelroTro.ListyPrzewozoweRynek
 
                 foreach (CLListaPrzewozowaPozycjaRynek p in lista)
                 {
-                    if (!skroty.Contains(p.KontId))
+                    if (!kontrahenci.Contains(p.KontId))
                     {
-                        skroty.Add(p.KontId);
+                        kontrahenci.Add(p.KontId);
                         item = clv.Items.Add("");
                         item.SubItems[(int)Kolumny.Skrot].Text = p.Skrot;
 
@@ -221,13 +221,13 @@ namespace SelroTro.ListyPrzewozoweRynek
                     item.SubItems[(int)KolumnyKor.DoZaplaty].Text = p.DoZaplaty.ToString("### ### ##0.00");
                     item.Tag = p;
                     doZaplaty += p.DoZaplaty;
-                    doZaplaty1 += p.DoZaplatyPrzed;
+                    doZaplatyPrzed += p.DoZaplatyPrzed;
                 }
             }
 
             clv.EndUpdate();
             clv.SetItemSelected(clv.FirstVisibleItem, true, true, true);
-            edDoZaplaty.Text = (doZaplaty - doZaplaty1).ToString("### ### ##0.00");
+            edDoZaplaty.Text = (doZaplaty - doZaplatyPrzed).ToString("### ### ##0.00");
         }
 
         private void toolStripButton2_Click(object sender, EventArgs e)
