@@ -147,7 +147,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 			edDataOd.Focus();
 		}
 
-		private void button1_Click(object sender, EventArgs e)
+		private void butZaladuj_Click(object sender, EventArgs e)
 		{
 			if (kontrId == 0 && string.IsNullOrEmpty(numer))
 			{
@@ -167,7 +167,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 			zaladujListe();
 		}
 
-		private void button2_Click(object sender, EventArgs e)
+		private void butDodaj_Click(object sender, EventArgs e)
 		{
 			listaDokSp = new List<ContainerListViewItem>();
 
@@ -325,7 +325,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 			butZaladuj.Size = new Size(90, 49);
 			butZaladuj.TabIndex = 3;
 			butZaladuj.UseVisualStyleBackColor = true;
-			butZaladuj.Click += new EventHandler(button1_Click);
+			butZaladuj.Click += new EventHandler(butZaladuj_Click);
 			// 
 			// labDataDo
 			// 
@@ -394,7 +394,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 			butDodaj.TabIndex = 1;
 			butDodaj.Text = "Dodaj";
 			butDodaj.UseVisualStyleBackColor = true;
-			butDodaj.Click += new EventHandler(button2_Click);
+			butDodaj.Click += new EventHandler(butDodaj_Click);
 			// 
 			// contextMenuStrip1
 			// 

@@ -82,7 +82,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             this.tsbDokumenty.Name = "tsbDokumenty";
             this.tsbDokumenty.Size = new System.Drawing.Size(34, 34);
             this.tsbDokumenty.Text = "Lista dokumentów";
-            this.tsbDokumenty.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.tsbDokumenty.Click += new System.EventHandler(this.tsbDokumenty_Click);
             // 
             // tsbNiewydane
             // 
@@ -94,7 +94,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             this.tsbNiewydane.Size = new System.Drawing.Size(34, 34);
             this.tsbNiewydane.Text = "Pokaż niewydane LZ";
             this.tsbNiewydane.ToolTipText = "Pokaż niewydane LZ";
-            this.tsbNiewydane.Click += new System.EventHandler(this.toolStripButton3_Click);
+            this.tsbNiewydane.Click += new System.EventHandler(this.tsbNiewydane_Click);
             // 
             // butWystaw
             // 

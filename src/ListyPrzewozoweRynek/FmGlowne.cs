@@ -144,7 +144,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             clv.SetItemSelected(clv.FirstVisibleItem, true, true, true);
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void zaladujWz(object sender, EventArgs e)
         {
             ZWMagazyn zwMagazyn = new ZWMagazyn();
 
@@ -257,13 +257,13 @@ namespace SelroTro.ListyPrzewozoweRynek
             }
         }
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void tsbDokumenty_Click(object sender, EventArgs e)
         {
             FmListaDokumentow f = new FmListaDokumentow(null);
             f.ShowDialog();
         }
 
-        private void toolStripButton3_Click(object sender, EventArgs e)
+        private void tsbNiewydane_Click(object sender, EventArgs e)
         {
             CLTrasa t = (CLTrasa)cbTrasa.SelectedValue;
             CLDostawa d = (CLDostawa)cbDostawa.SelectedValue;
@@ -376,7 +376,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             if (b)
             {
                 Teksty.Informacja(1579);
-                button1_Click(sender, e);
+                zaladujWz(sender, e);
                 clvFa.BeginUpdate();
                 clvFa.Items.Clear();
                 clvFa.EndUpdate();

@@ -68,7 +68,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             butZapisz.Text = ProfiResource.Zapisz;
 		}
 
-		private void button2_Click(object sender, System.EventArgs e)
+		private void butAnuluj_Click(object sender, System.EventArgs e)
 		{
             this.Close();
 		}
@@ -234,7 +234,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             this.butZapisz.TabIndex = 2;
             this.butZapisz.Text = "Zapisz";
             this.butZapisz.UseVisualStyleBackColor = true;
-            this.butZapisz.Click += new System.EventHandler(this.button1_Click);
+            this.butZapisz.Click += new System.EventHandler(this.butZapisz_Click);
             // 
             // butAnuluj
             // 
@@ -245,7 +245,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             this.butAnuluj.TabIndex = 3;
             this.butAnuluj.Text = "Anuluj";
             this.butAnuluj.UseVisualStyleBackColor = true;
-            this.butAnuluj.Click += new System.EventHandler(this.button2_Click);
+            this.butAnuluj.Click += new System.EventHandler(this.butAnuluj_Click);
             // 
             // panZaplata
             // 
@@ -391,7 +391,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             labNumer.Text = poz.NumerWz;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void butZapisz_Click(object sender, EventArgs e)
         {
             if (rbUsun.Checked)
                 ZmianaDoZaplaty = false;

@@ -60,7 +60,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 			this.butZaladuj.Size=new System.Drawing.Size(96,37);
 			this.butZaladuj.TabIndex=2;
 			this.butZaladuj.UseVisualStyleBackColor=true;
-			this.butZaladuj.Click+=new System.EventHandler(this.button1_Click);
+			this.butZaladuj.Click+=new System.EventHandler(this.butZaladuj_Click);
 			// 
 			// labDataDo
 			// 
@@ -107,7 +107,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 			this.tsbPozycja.Name="tsbPozycja";
 			this.tsbPozycja.Size=new System.Drawing.Size(30,34);
 			this.tsbPozycja.Text="Pozycje";
-			this.tsbPozycja.Click+=new System.EventHandler(this.toolStripButton1_Click);
+			this.tsbPozycja.Click+=new System.EventHandler(this.tsbPozycja_Click);
 			// 
 			// tsbDrukuj
 			// 
@@ -118,7 +118,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 			this.tsbDrukuj.Name="tsbDrukuj";
 			this.tsbDrukuj.Size=new System.Drawing.Size(30,34);
 			this.tsbDrukuj.Text="Wydrukuj";
-			this.tsbDrukuj.Click+=new System.EventHandler(this.toolStripButton2_Click);
+			this.tsbDrukuj.Click+=new System.EventHandler(this.tsbDrukuj_Click);
 			// 
 			// tsbKorekta
 			// 
@@ -129,7 +129,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 			this.tsbKorekta.Name="tsbKorekta";
 			this.tsbKorekta.Size=new System.Drawing.Size(30,34);
 			this.tsbKorekta.Text="Wystaw korektę";
-			this.tsbKorekta.Click+=new System.EventHandler(this.toolStripButton3_Click);
+			this.tsbKorekta.Click+=new System.EventHandler(this.tsbKorekta_Click);
 			// 
 			// tsbPokazKorekty
 			// 
@@ -189,7 +189,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 			this.butZamknij.TabIndex=1;
 			this.butZamknij.Text="Zamknij";
 			this.butZamknij.UseVisualStyleBackColor=true;
-			this.butZamknij.Click+=new System.EventHandler(this.button2_Click);
+			this.butZamknij.Click+=new System.EventHandler(this.butZamknij_Click);
 			// 
 			// lbOpis
 			// 

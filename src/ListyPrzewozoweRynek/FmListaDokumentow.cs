@@ -54,7 +54,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 			tsmlWystawKorekte.Text=Teksty.ZwrocTekst(726);//Wystaw korektę
 		}
 
-		private void button1_Click(object sender,EventArgs e)
+		private void butZaladuj_Click(object sender,EventArgs e)
 		{
 			dataOd=edDataOd.Value.Date;
 			dataDo=edDataDo.Value.Date;
@@ -238,12 +238,12 @@ namespace SelroTro.ListyPrzewozoweRynek
 			}
 		}
 
-		private void toolStripButton2_Click(object sender,EventArgs e)
+		private void tsbDrukuj_Click(object sender,EventArgs e)
 		{
 			wydrukujToolStripMenuItem_Click(sender,e);
 		}
 
-		private void toolStripButton1_Click(object sender, EventArgs e)
+		private void tsbPozycja_Click(object sender, EventArgs e)
 		{
 			if(clv.SelectedItems.Count==0)
 				return;
@@ -254,10 +254,10 @@ namespace SelroTro.ListyPrzewozoweRynek
 
 		private void szczegółyToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			toolStripButton1_Click(sender,e);
+			tsbPozycja_Click(sender,e);
 		}
 
-		private void toolStripButton3_Click(object sender, EventArgs e)
+		private void tsbKorekta_Click(object sender, EventArgs e)
 		{
 			if(clv.SelectedItems.Count==0)
 				return;
@@ -273,7 +273,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 			}
 		}
 
-		private void button2_Click(object sender, EventArgs e)
+		private void butZamknij_Click(object sender, EventArgs e)
 		{
 			this.Close();
 		}
@@ -314,7 +314,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 
 		private void wystawKorektęToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			toolStripButton3_Click(sender,e);
+			tsbKorekta_Click(sender,e);
 		}
 
 		private void clv_KeyDown(object sender,KeyEventArgs e)
@@ -326,7 +326,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 
 			if(e.KeyCode==Keys.Enter)
 			{
-				toolStripButton1_Click(sender,e);
+				tsbPozycja_Click(sender,e);
 			}
 		}
 

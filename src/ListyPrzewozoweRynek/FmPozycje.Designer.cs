@@ -61,7 +61,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             this.tsbKorekta.Name = "tsbKorekta";
             this.tsbKorekta.Size = new System.Drawing.Size(34, 30);
             this.tsbKorekta.Text = "Korekta";
-            this.tsbKorekta.Click += new System.EventHandler(this.toolStripButton2_Click);
+            this.tsbKorekta.Click += new System.EventHandler(this.tsbKorekta_Click);
             // 
             // tsbKorektaCalego
             // 
@@ -118,7 +118,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             this.butZamknij.TabIndex = 2;
             this.butZamknij.Text = "Wystaw korektę dokumentu";
             this.butZamknij.UseVisualStyleBackColor = true;
-            this.butZamknij.Click += new System.EventHandler(this.button2_Click);
+            this.butZamknij.Click += new System.EventHandler(this.butZamknij_Click);
             // 
             // edDoZaplaty
             // 
@@ -186,8 +186,8 @@ namespace SelroTro.ListyPrzewozoweRynek
             this.clv.ToolTipNaCalejKolumnie = false;
             this.clv.VScrollBarValue = 0;
             this.clv.SelectedItemsChanged += new System.EventHandler(this.clv_SelectedItemsChanged);
-            this.clv.DoubleClick += new System.EventHandler(this.clv_DoubleClick_1);
-            this.clv.KeyDown += new System.Windows.Forms.KeyEventHandler(this.clv_KeyDown_1);
+            this.clv.DoubleClick += new System.EventHandler(this.clv_DoubleClick);
+            this.clv.KeyDown += new System.Windows.Forms.KeyEventHandler(this.clv_KeyDown);
             // 
             // labUwagi
             // 

@@ -230,7 +230,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             edDoZaplaty.Text = (doZaplaty - doZaplatyPrzed).ToString("### ### ##0.00");
         }
 
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void tsbKorekta_Click(object sender, EventArgs e)
         {
             if (clv.SelectedItems.Count == 0)
                 return;
@@ -318,7 +318,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             ustawPrzyciski();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void butZamknij_Click(object sender, EventArgs e)
         {
             if(wystawKorekte == true)
             {
@@ -368,7 +368,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             this.Close();
         }
 
-        private void clv_KeyDown_1(object sender, KeyEventArgs e)
+        private void clv_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.X && e.Modifiers == Keys.Control || e.KeyCode == Keys.Escape)
             {
@@ -378,19 +378,19 @@ namespace SelroTro.ListyPrzewozoweRynek
             if (e.KeyCode == Keys.Return)
             {
                 if (tsbKorekta.Visible == true)
-                    toolStripButton2_Click(sender, e);
+                    tsbKorekta_Click(sender, e);
             }
         }
 
-        private void clv_DoubleClick_1(object sender, EventArgs e)
+        private void clv_DoubleClick(object sender, EventArgs e)
         {
             if (tsbKorekta.Visible == true)
-                toolStripButton2_Click(sender, e);
+                tsbKorekta_Click(sender, e);
         }
 
         private void tsmiKorekta_Click(object sender, EventArgs e)
         {
-            toolStripButton2_Click(sender, e);
+            tsbKorekta_Click(sender, e);
         }
 
         private void tsbKorektaCalego_Click(object sender, EventArgs e)
