@@ -77,12 +77,12 @@ namespace SelroTro.ListyPrzewozoweRynek
             clv.Columns.Add(Teksty.ZwrocTekst(1574), 120, ContentAlignment.MiddleLeft);
             clv.Columns.Add(Teksty.ZwrocTekst(1575), 120, ContentAlignment.MiddleCenter);
             clv.Columns.Add(Teksty.ZwrocTekst(1576), 170, ContentAlignment.MiddleRight);
-            clv.Columns[0].SortDataType = SortDataType.STRING;
-            clv.Columns[1].SortDataType = SortDataType.STRING;
-            clv.Columns[2].SortDataType = SortDataType.STRING;
-            clv.Columns[3].SortDataType = SortDataType.STRING;
-            clv.Columns[4].SortDataType = SortDataType.STRING;
-            clv.Columns[5].SortDataType = SortDataType.DECIMAL;
+            clv.Columns[(int)Kolumny.Skrot].SortDataType = SortDataType.STRING;
+            clv.Columns[(int)Kolumny.NumerWZ].SortDataType = SortDataType.STRING;
+            clv.Columns[(int)Kolumny.DataWystawienia].SortDataType = SortDataType.STRING;
+            clv.Columns[(int)Kolumny.NumerDok].SortDataType = SortDataType.STRING;
+            clv.Columns[(int)Kolumny.SposobPlatnosci].SortDataType = SortDataType.STRING;
+            clv.Columns[(int)Kolumny.DoZaplaty].SortDataType = SortDataType.DECIMAL;
             clv.EndUpdate();
         }
 
@@ -96,10 +96,10 @@ namespace SelroTro.ListyPrzewozoweRynek
             clvFa.Columns.Add(Teksty.ZwrocTekst(187), 120, ContentAlignment.MiddleCenter);
             clvFa.Columns.Add(Teksty.ZwrocTekst(328), 180, ContentAlignment.MiddleCenter);
             clvFa.Columns.Add(ProfiResource.SposobPlatnosci, 120, ContentAlignment.MiddleCenter);
-            clvFa.Columns[0].SortDataType = SortDataType.STRING;
-            clvFa.Columns[1].SortDataType = SortDataType.DATETIME;
-            clvFa.Columns[2].SortDataType = SortDataType.STRING;
-            clvFa.Columns[3].SortDataType = SortDataType.STRING;
+            clvFa.Columns[(int)KolumnyFa.Numer].SortDataType = SortDataType.STRING;
+            clvFa.Columns[(int)KolumnyFa.DataDataWystawina].SortDataType = SortDataType.DATETIME;
+            clvFa.Columns[(int)KolumnyFa.Skrot].SortDataType = SortDataType.STRING;
+            clvFa.Columns[(int)KolumnyFa.SposobPlatnosci].SortDataType = SortDataType.STRING;
             clvFa.EndUpdate();
         }
 
@@ -110,7 +110,7 @@ namespace SelroTro.ListyPrzewozoweRynek
             clv.Items.Clear();
             ContainerListViewItem lviPar = null;
             List<int> kontrahenci = new List<int>();
-            var obKontr = lista.Select(p => new { p }).GroupBy(t1 => t1.p.KontId, t1 => t1.p)
+            var obKontr = lista.GroupBy(p => p.KontId)
                                                            .Select(t => new { kontrId = t.Key, doZaplaty = t.Sum(p => p.DoZaplaty) })
                                                            .ToDictionary(g => g.kontrId, g => g.doZaplaty);
 
@@ -392,7 +392,6 @@ namespace SelroTro.ListyPrzewozoweRynek
         {
             FmDokSprzedarzy f = new FmDokSprzedarzy();
             f.ShowDialog();
-            var l = f.listaDokSp;
             if (f.listaDokSp == null)
             {
                 return;
@@ -409,7 +408,7 @@ namespace SelroTro.ListyPrzewozoweRynek
                     idList.Add(t.DokspId);
                 }
             }
-            foreach (var itm in l)
+            foreach (var itm in f.listaDokSp)
             {
                 var tag = itm.Tag as CLListaPrzewozowaPozycjaRynek;
                 if (!idList.Contains(tag.DokspId))

@@ -72,7 +72,7 @@ namespace SelroTro.ListyPrzewozoweRynek
 			}
 			catch(Exception k)
 			{
-				Teksty.Blad(k.Message.ToString());
+				Teksty.Blad(k.Message);
 			}
 		}
 
