@@ -110,7 +110,7 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
         }
 
         [Fact]
-        public void Zadanie1_OknoModulu_TrasyDostawyIPrawoLPS()
+        public void OknoModulu_TrasyDostawyIPrawoLPS()
         {
             FmGlowne fm = new FmGlowne(null);
             Assert.Empty(Okna.Zrob(fm.Show));
@@ -130,7 +130,7 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
         }
 
         [Fact]
-        public void Zadanie1_ModulWylaczony_OstrzezenieRazIOknoZablokowane()
+        public void ModulWylaczony_OstrzezenieRazIOknoZablokowane()
         {
             CLOgolne.ListyPrzewozowe = false;
             FmGlowne fm = new FmGlowne(null);
@@ -146,7 +146,7 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
         }
 
         [Fact]
-        public void Zadanie2_WzTrasyIDostawy_DrzewoKontrahentowZSuma()
+        public void WzTrasyIDostawy_DrzewoKontrahentowZSuma()
         {
             FmGlowne fm = new FmGlowne(null);
             fm.Show();
@@ -166,7 +166,7 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
         }
 
         [Fact]
-        public void Zadanie3_ZaznaczOdznaczWszystkoIFiltr()
+        public void ZaznaczOdznaczWszystkoIFiltr()
         {
             FmGlowne fm = Glowne("T01", "Poranna 08:00");
             Klik(fm, "btn_odswiez");
@@ -225,7 +225,7 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
         }
 
         [Fact]
-        public void Zadanie4_DokumentySprzedazy_RazKazdy_KwotaGdyDoliczona()
+        public void DokumentySprzedazy_RazKazdy_KwotaGdyDoliczona()
         {
             FmGlowne fm = Glowne("T01", "Poranna 08:00");
             List<string> bledy = null;
@@ -259,7 +259,7 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
         }
 
         [Fact]
-        public void Zadanie5_WystawienieLp_TylkoZaznaczoneWz()
+        public void WystawienieLp_TylkoZaznaczoneWz()
         {
             FmGlowne fm = new FmGlowne(null);
             fm.Show();
@@ -278,7 +278,7 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
         }
 
         [Fact]
-        public void Zadanie6_NiewydaneLz_TylkoNiezeskanowaneWz()
+        public void NiewydaneLz_TylkoNiezeskanowaneWz()
         {
             FmGlowne fm = new FmGlowne(null);
             fm.Show();
@@ -295,7 +295,7 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
         }
 
         [Fact]
-        public void Zadanie7_ListaDokumentow_NajnowszeNajpierw_KorygowaneBraz_Przyciski()
+        public void ListaDokumentow_NajnowszeNajpierw_KorygowaneBraz_Przyciski()
         {
             int lp = Lp();
             Assert.True(new ZWMagazyn().UtworzKorekteDoLp(1, 1, new[] { 1 }, new[] { 700m }, new[] { 800m }, "K1", 1, lp, false, ""));
@@ -315,7 +315,7 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
         }
 
         [Fact]
-        public void Zadanie8_PozycjeLpIKorekty_TylkoDoOdczytu()
+        public void PozycjeLpIKorekty_TylkoDoOdczytu()
         {
             int lp = Lp();
             Assert.True(new ZWMagazyn().UtworzKorekteDoLp(1, 1, new[] { 1, 2 }, new[] { 700m, 0m }, new[] { 800m, 430m }, "K1", 1, lp, false, ""));
@@ -342,7 +342,7 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
         }
 
         [Fact]
-        public void Zadanie9_Wydruk_KolejkaDlaKomputera()
+        public void Wydruk_KolejkaDlaKomputera()
         {
             Lp();
             FmListaDokumentow fm = new FmListaDokumentow(null);
@@ -353,7 +353,7 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
         }
 
         [Fact]
-        public void Zadanie10_Korekta_PozycjaKontrahentICalyDokument()
+        public void Korekta_PozycjaKontrahentICalyDokument()
         {
             int lp = Lp();
             FmPozycje fm = new FmPozycje(Dokument(lp), true);
@@ -420,7 +420,7 @@ namespace SelroTro.ListyPrzewozoweRynek.Tests
         }
 
         [Fact]
-        public void Zadanie11_KorektyDokumentu_PodgladIWydruk()
+        public void KorektyDokumentu_PodgladIWydruk()
         {
             int lp = Lp();
             Assert.True(new ZWMagazyn().UtworzKorekteDoLp(1, 1, new[] { 1 }, new[] { 700m }, new[] { 800m }, "K1", 1, lp, false, ""));
